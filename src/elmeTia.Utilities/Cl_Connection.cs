@@ -1,0 +1,8 @@
+namespace elmeTia.Utilities
+{
+    public static class Cl_Connection
+    {
+        public static string ConnectionString { get; set; }
+        public static string ProgramConnectionstring { get; set; }
+    }
+}

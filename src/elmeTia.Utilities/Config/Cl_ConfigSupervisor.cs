@@ -1,0 +1,40 @@
+using System.IO;
+using System.Xml.Serialization;
+using elmeTia.Utilities.MultiSystem.Utilities;
+
+namespace elmeTia.Utilities.Config
+{
+    public class Cl_ConfigFile
+    {
+        public E_SystemType? SystemType { get; set; }
+        public string ConnectionString { get; set; }
+        public string ProgramConnectionString { get; set; }
+        public int ProgramId { get; set; }
+        public string ProgramVersion { get; set; }
+    }
+
+    public class Cl_ConfigSupervisor
+    {
+        private readonly XmlSerializer vrcSerializer = new XmlSerializer(typeof(Cl_ConfigFile));
+        private static string Path => System.IO.Path.Combine(Cl_ProgramProperties.DataFolder, "elmeTia.config");
+
+        public Cl_ConfigFile CreateConfig(string vrpConnectionString, string vrpProgramVersion) => new Cl_ConfigFile { ConnectionString = vrpConnectionString, ProgramVersion = vrpProgramVersion };
+
+        public Cl_ConfigFile LoadConfig()
+        {
+            if (!File.Exists(Path))
+                return new Cl_ConfigFile();
+            using (var vrlStream = File.OpenRead(Path))
+                return (Cl_ConfigFile)vrcSerializer.Deserialize(vrlStream);
+        }
+
+        public void SaveConfig(Cl_ConfigFile vrpConfigFile)
+        {
+            Directory.CreateDirectory(Cl_ProgramProperties.DataFolder);
+            using (var vrlStream = File.Create(Path))
+                vrcSerializer.Serialize(vrlStream, vrpConfigFile);
+        }
+
+        public void DeleteConfig() => File.Delete(Path);
+    }
+}
