@@ -129,6 +129,7 @@ namespace DevExpress.XtraEditors
     {
         public LabelControl()
         {
+            AutoSize = true;
             Appearance = new Utils.AppearanceObject(this);
         }
 

@@ -49,7 +49,7 @@ namespace elmeTia.Tests
         [Fact]
         public void LoginManager_ChecksPasswordAndDomainLogin()
         {
-            var vrlManager = new Cl_LoginManager();
+            var vrlManager = new Cl_LoginManager(E_SystemType.Navireo);
             AddUser("JAN", Cl_DataEncryption.EncryptText("tajne"));
             var vrlUser = vrlManager.GetSystemUserList().Single(u => u.FullName == "Jan JAN");
 

@@ -7,6 +7,13 @@ namespace elmeTia.Utilities
 {
     public class Cl_DatabaseManager
     {
+        private readonly string vrcConnectionString;
+
+        public Cl_DatabaseManager(string vrpConnectionString = null)
+        {
+            vrcConnectionString = vrpConnectionString;
+        }
+
         public bool IsTableExists(string vrpTableName) => (bool)ExecuteScalar("select to_regclass(@p0) is not null", vrpTableName);
 
         public object ExecuteScalar(string vrpSql, params object[] vrpValues) => Execute(vrpSql, vrpValues, c => c.ExecuteScalar());
@@ -22,9 +29,9 @@ namespace elmeTia.Utilities
             return vrlResult;
         });
 
-        private static T Execute<T>(string vrpSql, object[] vrpValues, Func<NpgsqlCommand, T> vrpAction)
+        private T Execute<T>(string vrpSql, object[] vrpValues, Func<NpgsqlCommand, T> vrpAction)
         {
-            using (var vrlConnection = new NpgsqlConnection(Cl_Connection.ConnectionString))
+            using (var vrlConnection = new NpgsqlConnection(vrcConnectionString ?? Cl_Connection.ConnectionString))
             using (var vrlCommand = new NpgsqlCommand(vrpSql, vrlConnection))
             {
                 for (int i = 0; i < vrpValues.Length; i++)

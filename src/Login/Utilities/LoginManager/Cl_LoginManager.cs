@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using elmeTia.Utilities;
+using elmeTia.Utilities.MultiSystem.Utilities;
 using elmeTia.Utilities.Security;
 using elmeTia.Utilities.User.Entity;
 using elmeTia.Utilities.User.Utilities;
@@ -10,7 +11,14 @@ namespace elmeTia.Controls.Login.Utilities.LoginManager
 {
     public class Cl_LoginManager : I_LoginManager
     {
-        public IEnumerable<I_LoginUser> GetSystemUserList() => ClE_ElmeTiaUser.Select("Active");
+        private readonly E_SystemType vrcSystemType;
+
+        public Cl_LoginManager(E_SystemType vrpSystemType)
+        {
+            vrcSystemType = vrpSystemType;
+        }
+
+        public IEnumerable<I_LoginUser> GetSystemUserList() => ClE_ElmeTiaUser.Select("Active and SystemType = @p0", (int)vrcSystemType);
 
         public bool Login(I_LoginUser vrpUser, string vrpPassword)
         {
@@ -23,7 +31,7 @@ namespace elmeTia.Controls.Login.Utilities.LoginManager
 
         public bool LoginByDomain()
         {
-            var vrlUser = ClE_ElmeTiaUser.Select("Active and DomainLogin = @p0", Environment.UserName).FirstOrDefault();
+            var vrlUser = ClE_ElmeTiaUser.Select("Active and SystemType = @p0 and DomainLogin = @p1", (int)vrcSystemType, Environment.UserName).FirstOrDefault();
             if (vrlUser != null)
                 Cl_ProgramProperties.User = vrlUser;
             return vrlUser != null;

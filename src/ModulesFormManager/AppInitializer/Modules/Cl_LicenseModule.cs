@@ -101,6 +101,7 @@ namespace elmeTia.Controls.ModulesFormManager.AppInitializer.Modules {
 
             I_StartAppModule vrlChooseDbModul = (I_StartAppModule)vrlModulesFactory.GetChooseDatabaseModule(vrcView, vrcCommon);
             vrlChooseDbModul.CanIncrementProgress = false;
+            vrlChooseDbModul.ModuleExecuted += (s, a) => Execute();
             vrlChooseDbModul.Execute();
         }
 
