@@ -1,0 +1,27 @@
+using elmeTia.Controls.BaseForms.Interface;
+using elmeTia.Controls.BaseForms.Presenter;
+using elmeTia.Controls.BaseForms.View;
+using elmeTia.Utilities.User.Entity;
+
+namespace elmeTia.Controls.User.elmeTiaUser.View
+{
+    public class UC_ElmeTiaUsers : UC_FilterableBaseList, I_BaseList<ClE_ElmeTiaUser>
+    {
+        public UC_ElmeTiaUsers()
+        {
+            Presenter = new ClP_ElmeTiaUsers(this);
+            SetPresenter(Presenter);
+        }
+
+        public ClP_ElmeTiaUsers Presenter { get; }
+
+        public void LoadUsers() => SetLists(ClE_ElmeTiaUser.Select("true"));
+    }
+
+    public class ClP_ElmeTiaUsers : ClP_FilterableBaseList<ClE_ElmeTiaUser>
+    {
+        public ClP_ElmeTiaUsers(I_BaseList<ClE_ElmeTiaUser> vrpView) : base(vrpView)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace elmeTia.Controls.ViewForm.Interface
+{
+    public interface I_ViewFormInfo
+    {
+        Size Size { get; set; }
+    }
+}
