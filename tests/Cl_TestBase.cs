@@ -15,7 +15,7 @@ namespace elmeTia.Tests
         protected Cl_TestBase()
         {
             Cl_Connection.ConnectionString = cnsConnectionString;
-            vrcDatabase.ExecuteNonQuery("delete from tb_usr_User where Login is distinct from 'admin'; update tb_usr_User set Password = null, DomainLogin = null, IsAdmin = true; delete from tb_par_Parameter; delete from tb_lic_License; delete from tb_usr_Group; delete from tb_usr_Feature; delete from tb_usr_Attribute");
+            vrcDatabase.ExecuteNonQuery("delete from tb_usr_User where Login is distinct from 'admin'; update tb_usr_User set Password = null, DomainLogin = null, CardNumber = null, AuthorizationCode = null, IsAdmin = true; delete from tb_par_Parameter; delete from tb_lic_License; delete from tb_usr_Group; delete from tb_usr_Feature; delete from tb_usr_Attribute");
             new Cl_ConfigSupervisor().DeleteConfig();
             Cl_ProgramProperties.User = null;
         }
