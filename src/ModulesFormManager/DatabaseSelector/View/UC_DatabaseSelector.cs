@@ -56,7 +56,6 @@ namespace elmeTia.Controls.ModulesFormManager.DatabaseSelector.View {
 
         private void LoadCompanies() {
             try {
-                CompanySelector.SelectedItem = null;
                 var vrlDatabases = new Cl_DatabaseManager(ConnectionString).Query("select datname from pg_database where not datistemplate and datname <> 'postgres' order by 1", r => (string)r[0]);
                 CompanySelector.DataSource = vrlDatabases.SelectMany(d => vrcSystems.Select(s => new Cl_Company { Database = d, SystemType = s })).ToList();
                 vrcErrorShower.ShowError(string.Empty);
