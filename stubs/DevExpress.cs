@@ -120,7 +120,29 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public bool ShowCaption { get; set; } = true;
+        private bool vrcShowCaption = true;
+        private string vrcText = string.Empty;
+
+        public bool ShowCaption
+        {
+            get => vrcShowCaption;
+            set
+            {
+                vrcShowCaption = value;
+                Text = vrcText;
+            }
+        }
+
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                vrcText = value;
+                base.Text = vrcShowCaption ? value : string.Empty;
+            }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

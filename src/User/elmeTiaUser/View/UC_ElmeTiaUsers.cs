@@ -9,6 +9,7 @@ namespace elmeTia.Controls.User.elmeTiaUser.View
     {
         public UC_ElmeTiaUsers()
         {
+            vruGrid.ReadOnly = true;
             Presenter = new ClP_ElmeTiaUsers(this);
             SetPresenter(Presenter);
         }

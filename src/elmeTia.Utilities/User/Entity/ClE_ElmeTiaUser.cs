@@ -61,14 +61,14 @@ namespace elmeTia.Utilities.User.Entity
     public class ClE_UserFeature
     {
         [Browsable(false)] public int Id { get; set; }
-        [DisplayName("Cecha")] public string Name { get; set; }
+        [DisplayName("Cecha"), ReadOnly(true)] public string Name { get; set; }
         [DisplayName("Posiada")] public bool Marked { get; set; }
     }
 
     public class ClE_UserAttributeValue
     {
         [Browsable(false)] public int AttributeId { get; set; }
-        [DisplayName("Atrybut")] public string Name { get; set; }
+        [DisplayName("Atrybut"), ReadOnly(true)] public string Name { get; set; }
         [DisplayName("Wartość")] public string Value { get; set; }
     }
 }
