@@ -16,25 +16,25 @@ namespace elmeTia.Utilities.Config
     public class Cl_ConfigSupervisor
     {
         private readonly XmlSerializer vrcSerializer = new XmlSerializer(typeof(Cl_ConfigFile));
-        private static string Path => System.IO.Path.Combine(Cl_ProgramProperties.DataFolder, "elmeTia.config");
+        private static string ConfigPath => Path.Combine(Cl_ProgramProperties.DataFolder, "elmeTia.config");
 
         public Cl_ConfigFile CreateConfig(string vrpConnectionString, string vrpProgramVersion) => new Cl_ConfigFile { ConnectionString = vrpConnectionString, ProgramVersion = vrpProgramVersion };
 
         public Cl_ConfigFile LoadConfig()
         {
-            if (!File.Exists(Path))
+            if (!File.Exists(ConfigPath))
                 return new Cl_ConfigFile();
-            using (var vrlStream = File.OpenRead(Path))
+            using (var vrlStream = File.OpenRead(ConfigPath))
                 return (Cl_ConfigFile)vrcSerializer.Deserialize(vrlStream);
         }
 
         public void SaveConfig(Cl_ConfigFile vrpConfigFile)
         {
             Directory.CreateDirectory(Cl_ProgramProperties.DataFolder);
-            using (var vrlStream = File.Create(Path))
+            using (var vrlStream = File.Create(ConfigPath))
                 vrcSerializer.Serialize(vrlStream, vrpConfigFile);
         }
 
-        public void DeleteConfig() => File.Delete(Path);
+        public void DeleteConfig() => File.Delete(ConfigPath);
     }
 }
