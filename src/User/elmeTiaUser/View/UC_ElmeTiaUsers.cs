@@ -10,19 +10,12 @@ namespace elmeTia.Controls.User.elmeTiaUser.View
         public UC_ElmeTiaUsers()
         {
             vruGrid.ReadOnly = true;
-            Presenter = new ClP_ElmeTiaUsers(this);
+            Presenter = new ClP_FilterableList<ClE_ElmeTiaUser>(this);
             SetPresenter(Presenter);
         }
 
-        public ClP_ElmeTiaUsers Presenter { get; }
+        public ClP_FilterableList<ClE_ElmeTiaUser> Presenter { get; }
 
         public void LoadUsers() => SetLists(ClE_ElmeTiaUser.Select("true"));
-    }
-
-    public class ClP_ElmeTiaUsers : ClP_FilterableBaseList<ClE_ElmeTiaUser>
-    {
-        public ClP_ElmeTiaUsers(I_BaseList<ClE_ElmeTiaUser> vrpView) : base(vrpView)
-        {
-        }
     }
 }

@@ -10,16 +10,9 @@ namespace elmeTia.Controls.User.Feature.UserFeature.View
     {
         public void Initialize(I_Common vrpCommon, ClE_ElmeTiaUser vrpUser)
         {
-            SetPresenter(new ClP_UserFeatures(this));
+            SetPresenter(new ClP_FilterableList<ClE_UserFeature>(this));
             vrpUser.Features = new Cl_DatabaseManager().Query("select f.Id, f.Name, uf.UserId is not null from tb_usr_Feature f left join tb_usr_UserFeature uf on uf.FeatureId = f.Id and uf.UserId = @p0 order by f.Name", r => new ClE_UserFeature { Id = (int)r[0], Name = (string)r[1], Marked = (bool)r[2] }, vrpUser.Id);
             SetLists(vrpUser.Features);
-        }
-    }
-
-    public class ClP_UserFeatures : ClP_FilterableBaseList<ClE_UserFeature>
-    {
-        public ClP_UserFeatures(I_BaseList<ClE_UserFeature> vrpView) : base(vrpView)
-        {
         }
     }
 }
