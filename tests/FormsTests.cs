@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using elmeTia.Controls.Administration.View;
+using elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections;
 using elmeTia.Controls.Login.Utilities.LoginManager;
 using elmeTia.Controls.ModulesFormManager;
 using elmeTia.Controls.ModulesFormManager.ModulesForm.View;
@@ -94,6 +95,14 @@ namespace elmeTia.Tests
             Assert.Equal(vrpMessage, vrlForm.Validation.GetError(Find<Control>(vrlForm, vrpControl)));
             Assert.Equal(1L, vrcDatabase.ExecuteScalar("select count(*) from tb_usr_User where IsAdmin and Symbol = 'ADMIN'"));
             Assert.Equal(0L, vrcDatabase.ExecuteScalar("select count(*) from tb_usr_User where Symbol = 'NOWY'"));
+        }
+
+        [Fact]
+        public void Binder_ConvertsEditorTextToPropertyType()
+        {
+            var vrlUser = new ClE_ElmeTiaUser();
+            new Cl_Binder<ClE_ElmeTiaUser>().Bind(x => x.GroupId, new TextEdit { Text = "3" }).RewriteToEntity(vrlUser);
+            Assert.Equal(3, vrlUser.GroupId);
         }
 
         [Fact]

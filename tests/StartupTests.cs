@@ -143,10 +143,11 @@ namespace elmeTia.Tests
         }
 
         [Fact]
-        public void DomainAccount_LogsIn()
+        public void LocalAccount_DoesNotLogInByDomainLogin()
         {
             AddUser("DOM", null, Environment.UserName);
-            Assert.Equal("Użytkownik: Jan DOM", StartBehindLicense().lblUser.Text);
+            StartBehindLicense();
+            Assert.NotNull(Shown<UC_Login>());
         }
 
         [Fact]

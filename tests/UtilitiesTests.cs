@@ -58,10 +58,10 @@ namespace elmeTia.Tests
             Assert.True(vrlManager.Login(vrlUser, "tajne"));
             Assert.Same(vrlUser, Cl_ProgramProperties.User);
 
+            Cl_ProgramProperties.User = null;
+            AddUser("DOM", null, Environment.UserName);
             Assert.False(vrlManager.LoginByDomain());
-            int vrlId = AddUser("DOM", null, Environment.UserName);
-            Assert.True(vrlManager.LoginByDomain());
-            Assert.Equal(vrlId, Cl_ProgramProperties.User.Id);
+            Assert.Null(Cl_ProgramProperties.User);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,7 +33,12 @@ namespace elmeTia.Controls.BaseForms.Utilities.ControlEntityConnections
         public void RewriteToEntity(object vrpEntity)
         {
             foreach (var vrlBinding in vrcBindings)
-                vrlBinding.Property.SetValue(vrpEntity, vrcBindHelper.GetValueFromControl(vrlBinding.Control));
+            {
+                var vrlValue = vrcBindHelper.GetValueFromControl(vrlBinding.Control);
+                if (vrlValue is string vrlText && vrlBinding.Property.PropertyType != typeof(string))
+                    vrlValue = TypeDescriptor.GetConverter(vrlBinding.Property.PropertyType).ConvertFromString(vrlText);
+                vrlBinding.Property.SetValue(vrpEntity, vrlValue);
+            }
         }
     }
 }

@@ -31,6 +31,8 @@ namespace elmeTia.Controls.Login.Utilities.LoginManager
 
         public bool LoginByDomain()
         {
+            if (string.Equals(Environment.UserDomainName, Environment.MachineName, StringComparison.OrdinalIgnoreCase))
+                return false;
             var vrlUser = ClE_ElmeTiaUser.Select("Active and SystemType = @p0 and DomainLogin = @p1", (int)vrcSystemType, Environment.UserName).FirstOrDefault();
             if (vrlUser != null)
                 Cl_ProgramProperties.User = vrlUser;
