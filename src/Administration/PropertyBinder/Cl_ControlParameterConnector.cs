@@ -31,8 +31,6 @@ namespace elmeTia.Controls.Administration.PropertyBinder
 
         public bool BindToParameter(I_Parameters vrpParameters)
         {
-            bool blnWynik = false;
-
             if (Control == null)
                 throw new System.ArgumentException("Kontrolka jest nullem.");
 
@@ -41,7 +39,7 @@ namespace elmeTia.Controls.Administration.PropertyBinder
                 vrpParameters[vrcParameterName] = value.ToString();
             else
                 vrpParameters[vrcParameterName] = null;
-            return blnWynik;
+            return false;
         }
 
         protected System.Windows.Forms.Control Control
