@@ -18,7 +18,7 @@ namespace elmeTia.Utilities.Initializer
 
         public void InitializeProgramConnectionString(string vrpConnectionString, bool vrpIsEncrypted)
         {
-            Cl_Connection.ProgramConnectionstring = vrpIsEncrypted ? Cl_DataEncryption.DecryptText(vrpConnectionString) : vrpConnectionString;
+            Cl_Connection.ProgramConnectionString = vrpIsEncrypted ? Cl_DataEncryption.DecryptText(vrpConnectionString) : vrpConnectionString;
         }
 
         /// <summary>

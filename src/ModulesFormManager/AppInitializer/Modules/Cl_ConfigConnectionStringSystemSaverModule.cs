@@ -16,8 +16,8 @@ namespace elmeTia.Controls.ModulesFormManager.AppInitializer.Modules {
             var vrlConfigFile = vrlConfigSupervisor.CreateConfig(Cl_Connection.ConnectionString, vrcCommon.ProgramVersion);
             vrlConfigFile.SystemType = Cl_ProgramProperties.SystemType;
 
-            if (!String.IsNullOrEmpty(Cl_Connection.ProgramConnectionstring)) {
-                vrlConfigFile.ProgramConnectionString = Cl_Connection.ProgramConnectionstring;
+            if (!String.IsNullOrEmpty(Cl_Connection.ProgramConnectionString)) {
+                vrlConfigFile.ProgramConnectionString = Cl_Connection.ProgramConnectionString;
             }
             vrlConfigSupervisor.SaveConfig(vrlConfigFile);
             IncrementProgress();
