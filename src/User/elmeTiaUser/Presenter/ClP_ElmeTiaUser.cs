@@ -48,18 +48,17 @@ namespace elmeTia.Controls.User.elmeTiaUser.Presenter
 
         protected internal override void Save()
         {
-            var vrlUser = vrcUser;
-            object[] vrlValues = { vrlUser.Symbol, vrlUser.FirstName, vrlUser.LastName, vrlUser.Login, vrlUser.Password, vrlUser.Barcode, vrlUser.Description, vrlUser.GroupId, vrlUser.IsAdmin, vrlUser.Active, vrlUser.AuthorizationCode, vrlUser.CardNumber, vrlUser.DomainLogin, vrlUser.UserDefined, (int)vrlUser.SystemType, vrlUser.Id };
-            if (vrlUser.Id == 0)
-                vrlUser.Id = (int)vrcDatabaseManager.ExecuteScalar($"insert into tb_usr_User ({string.Join(", ", vrcColumns)}) values ({string.Join(", ", vrcColumns.Select((c, i) => "@p" + i))}) returning Id", vrlValues);
+            object[] vrlValues = { vrcUser.Symbol, vrcUser.FirstName, vrcUser.LastName, vrcUser.Login, vrcUser.Password, vrcUser.Barcode, vrcUser.Description, vrcUser.GroupId, vrcUser.IsAdmin, vrcUser.Active, vrcUser.AuthorizationCode, vrcUser.CardNumber, vrcUser.DomainLogin, vrcUser.UserDefined, (int)vrcUser.SystemType, vrcUser.Id };
+            if (vrcUser.Id == 0)
+                vrcUser.Id = (int)vrcDatabaseManager.ExecuteScalar($"insert into tb_usr_User ({string.Join(", ", vrcColumns)}) values ({string.Join(", ", vrcColumns.Select((c, i) => "@p" + i))}) returning Id", vrlValues);
             else
                 vrcDatabaseManager.ExecuteNonQuery($"update tb_usr_User set {string.Join(", ", vrcColumns.Select((c, i) => $"{c} = @p{i}"))} where Id = @p{vrcColumns.Length}", vrlValues);
 
-            vrcDatabaseManager.ExecuteNonQuery("delete from tb_usr_UserFeature where UserId = @p0; delete from tb_usr_UserAttributeValue where UserId = @p0", vrlUser.Id);
-            foreach (var vrlFeature in vrlUser.Features.Where(f => f.Marked))
-                vrcDatabaseManager.ExecuteNonQuery("insert into tb_usr_UserFeature (UserId, FeatureId) values (@p0, @p1)", vrlUser.Id, vrlFeature.Id);
-            foreach (var vrlValue in vrlUser.AttributeValues.Where(a => !string.IsNullOrEmpty(a.Value)))
-                vrcDatabaseManager.ExecuteNonQuery("insert into tb_usr_UserAttributeValue (UserId, AttributeId, Value) values (@p0, @p1, @p2)", vrlUser.Id, vrlValue.AttributeId, vrlValue.Value);
+            vrcDatabaseManager.ExecuteNonQuery("delete from tb_usr_UserFeature where UserId = @p0; delete from tb_usr_UserAttributeValue where UserId = @p0", vrcUser.Id);
+            foreach (var vrlFeature in vrcUser.Features.Where(f => f.Marked))
+                vrcDatabaseManager.ExecuteNonQuery("insert into tb_usr_UserFeature (UserId, FeatureId) values (@p0, @p1)", vrcUser.Id, vrlFeature.Id);
+            foreach (var vrlValue in vrcUser.AttributeValues.Where(a => !string.IsNullOrEmpty(a.Value)))
+                vrcDatabaseManager.ExecuteNonQuery("insert into tb_usr_UserAttributeValue (UserId, AttributeId, Value) values (@p0, @p1, @p2)", vrcUser.Id, vrlValue.AttributeId, vrlValue.Value);
             base.Save();
         }
     }
